@@ -2,7 +2,6 @@
 // runs frames and passes typed input and events on, one command a line from standard input.
 using System;
 using System.Globalization;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -40,7 +39,8 @@ public static class Program
 				}
 				break;
 			case "send":
-				Find(words[1]).SendMessage(words[2].Split(' ')[0], Argument(words[2].Split(' ', 2).Skip(1).FirstOrDefault()));
+				string[] call = words[2].Split(' ', 2);
+				Find(words[1]).SendMessage(call[0], Argument(call.Length > 1 ? call[1] : null));
 				Frame();
 				break;
 			case "pointer":
@@ -107,14 +107,16 @@ public static class Program
 			{
 				line += " text=\"" + text.Replace("\n", "\\n") + "\"";
 			}
-			Sprite sprite = g.GetComponent<Image>()?.sprite ?? g.GetComponent<SpriteRenderer>()?.sprite;
-			if (g.GetComponent<Image>() != null || g.GetComponent<SpriteRenderer>() != null)
+			Image image = g.GetComponent<Image>();
+			SpriteRenderer renderer = g.GetComponent<SpriteRenderer>();
+			if (image != null || renderer != null)
 			{
-				line += " sprite=" + (sprite?.name ?? "none");
+				line += " sprite=" + ((image != null ? image.sprite : renderer.sprite)?.name ?? "none");
 			}
-			if (g.GetComponent<Button>() != null)
+			Button button = g.GetComponent<Button>();
+			if (button != null)
 			{
-				line += g.GetComponent<Button>().interactable ? " interactable" : " not-interactable";
+				line += button.interactable ? " interactable" : " not-interactable";
 			}
 			Animator animator = g.GetComponent<Animator>();
 			if (animator != null)

@@ -125,8 +125,9 @@ public static class Scenes
 		{
 			GameObject wound = Make("blood" + i, 200 * i, 500);
 			wound.AddComponent<Image>();
-			wound.AddComponent<Collider2D>().isTrigger = true;
-			wound.GetComponent<Collider2D>().size = new Vector2(60, 60);
+			Collider2D area = wound.AddComponent<Collider2D>();
+			area.isTrigger = true;
+			area.size = new Vector2(60, 60);
 			Art(wound.AddComponent<Blood>()).water = Make("water" + i, 200 * i, 500, wound);
 			wound.GetComponent<Blood>().water.AddComponent<Animator>();
 			Wire(face, "blood" + i, wound);
@@ -141,10 +142,8 @@ public static class Scenes
 		face.exitButton = Make("ExitButton", 950, 950);
 		face.exitButton.AddComponent<Button>();
 		face.closeWin = Make("CloseWin", 500, 500);
-		Make("target", 100, 950).AddComponent<Text>();
-		GameObject.Find("target").AddComponent<TouchScript>();
-		Make("Sticker", 900, 100).AddComponent<Image>();
-		Art(GameObject.Find("Sticker").AddComponent<Sticker>());
+		Make("target", 100, 950).AddComponent<TouchScript>().gameObject.AddComponent<Text>();
+		Art(Make("Sticker", 900, 100).AddComponent<Sticker>()).gameObject.AddComponent<Image>();
 	}
 
 	/// <summary>A draggable tool on the tray at y 100: water bottle, towel ("Taul") or plaster ("Band").</summary>
@@ -156,8 +155,9 @@ public static class Scenes
 		drag.bandText = bandText;
 		tool.AddComponent<Button>();
 		tool.AddComponent<Image>();
-		tool.AddComponent<Collider2D>().isTrigger = true;
-		tool.GetComponent<Collider2D>().size = new Vector2(80, 80);
+		Collider2D area = tool.AddComponent<Collider2D>();
+		area.isTrigger = true;
+		area.size = new Vector2(80, 80);
 		return tool;
 	}
 

@@ -43,7 +43,8 @@ namespace UnityEngine
 				body.fallSpeed += gravity.y * Time.deltaTime;
 				float dy = body.fallSpeed * Time.deltaTime;
 				Collider2D own = body.GetComponent<Collider2D>();
-				foreach (Collider2D ground in colliders.Where(c => own != null && own.enabled && !own.isTrigger && !c.isTrigger && c.gameObject != body.gameObject))
+				bool solid = own != null && own.enabled && !own.isTrigger;
+				foreach (Collider2D ground in colliders.Where(c => solid && !c.isTrigger && c.gameObject != body.gameObject))
 				{
 					float bottom = own.transform.position.y - own.size.y / 2;
 					float top = ground.transform.position.y + ground.size.y / 2;
