@@ -52,6 +52,7 @@ public class Face : MonoBehaviour {
 	public GameObject closeWin;
 
 	public static bool PlasterMe;
+	bool lastAlertQueued;
 
 	/// <summary>
 	/// Resetting seconds here stops the next game from starting with this score.
@@ -244,9 +245,11 @@ public class Face : MonoBehaviour {
 							PlayerPrefs.SetFloat ("top", CamFollow.top_score);
 							PlayerPrefs.SetString ("top_name", CamFollow.top_name);
 						}
-						// Invoke is queued again every frame in this state, so lastAlert and
-						// GoAgain can fire several times.
-						Invoke ("lastAlert", 4);
+						// Queued once: this state holds for many frames until the scene changes.
+						if (!lastAlertQueued) {
+							lastAlertQueued = true;
+							Invoke ("lastAlert", 4);
+						}
 					break;
 
 					case 1:

@@ -106,7 +106,10 @@ public class BandTests : Play
 		Assert.False(Shown("lastScore"));
 		Run("wait 0.2");
 		Assert.Equal("BRA GJORT!\nDIN POÄNG : 1600", Get<Text>("Last").text);
-		Run("wait 3.7");
+		Get<Text>("Last").text = "";
+		Run("wait 0.1");
+		Assert.Equal("", Get<Text>("Last").text);
+		Run("wait 3.6");
 		Assert.True(Shown("Face"));
 		Run("wait 0.4");
 		Assert.True(Shown("Menu"));
