@@ -23,7 +23,9 @@ public class CamFollow : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		try {
-			ouch.SetActive (false);
+			if (ouch != null) {
+				ouch.SetActive (false);
+			}
 			crashed = false;
 
 			// Only seeds top_name when no high score has been loaded yet; the PlayerPrefs read
@@ -31,7 +33,6 @@ public class CamFollow : MonoBehaviour {
 			if (top_score == 0) {
 				top_name = Profile.name;
 			}
-			PrintScore ();
 			// PlasterMe keeps the score across the scene reload instead of starting at zero.
 			if (!Face.PlasterMe) {
 				seconds = 0;
@@ -43,6 +44,7 @@ public class CamFollow : MonoBehaviour {
 			topScore.GetComponent<Text> ().text = "High Score: \n" + top_name + ": " + Mathf.FloorToInt (top_score);
 
 			cur_sticker.SetActive (false);
+			PrintScore ();
 
 		} catch {
 

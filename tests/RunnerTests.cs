@@ -58,6 +58,14 @@ public class RunnerTests : Play
 		Run("wait 1");
 		Assert.Equal(CamFollow.seconds, PlayerPrefs.GetFloat("top"));
 		Assert.Equal("Kalle", PlayerPrefs.GetString("top_name"));
+
+		CamFollow.crashed = true;
+		Engine.Load("Main");
+		Get<CamFollow>("target").ouch = null;
+		Run("wait 1.2");
+		Assert.False(CamFollow.crashed);
+		Assert.InRange(CamFollow.seconds, 0, 2);
+		Assert.Equal("High Score: \nKalle: " + Mathf.FloorToInt(PlayerPrefs.GetFloat("top")), Get<Text>("TopScore").text);
 	}
 
 	[Fact]
