@@ -101,15 +101,13 @@ public class Face : MonoBehaviour {
 		closeWin.SetActive (false);
 		lastScore.SetActive (false);
 		salve.SetActive (false);
-		GameObject t = GameObject.Find ("Alert_Score");
-		if (t != null)
+		GameObject alertScore = GameObject.Find ("Alert_Score");
+		if (alertScore != null)
 		{
-			UnityEngine.UI.Text text = t.GetComponent <UnityEngine.UI.Text>();
+			UnityEngine.UI.Text text = alertScore.GetComponent <UnityEngine.UI.Text>();
 			if (text != null)
 			{
-				float score = CamFollow.seconds;
-				int scoreInt = Mathf.FloorToInt (score);
-				text.text = "Poäng: " + scoreInt.ToString();
+				text.text = "Poäng: " + Mathf.FloorToInt (CamFollow.seconds);
 			}
 		}
 
@@ -193,7 +191,7 @@ public class Face : MonoBehaviour {
 	/// </summary>
 	void lastAlert() {
 		lastScore.SetActive (true);
-		GameObject.Find ("Last").GetComponent<UnityEngine.UI.Text> ().text = "BRA GJORT!\nDIN POÄNG : " + Mathf.FloorToInt(CamFollow.seconds).ToString();;
+		GameObject.Find ("Last").GetComponent<UnityEngine.UI.Text> ().text = "BRA GJORT!\nDIN POÄNG : " + Mathf.FloorToInt(CamFollow.seconds).ToString();
 		Invoke ("GoAgain", 4);
 	}
 	
