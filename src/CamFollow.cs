@@ -64,14 +64,13 @@ public class CamFollow : MonoBehaviour {
 			ouch.SetActive (true);
 			// After a crash the sticker shown is picked by how many wounds are left, 0 to 4; 4
 			// shows no sticker because only indices 0 to 3 are handled.
-			int a = TouchScript.numWounds;
 			if (TouchScript.numWounds < 3) {
 				ouch.GetComponent<SpriteRenderer> ().sprite = again;
 			}
 			if (cur_sticker != null) {
 				cur_sticker.SetActive (true);
 	
-				switch (a) {
+				switch (TouchScript.numWounds) {
 				case 0:
 					cur_sticker.GetComponent<Image> ().sprite = stickers [0];
 					break;
