@@ -65,10 +65,10 @@ public class RunSprite : MonoBehaviour {
 		Collider2D coll = collision.collider;
 		if (coll.tag == "Obstacle"){
 			// Disabling this collider keeps one obstacle from counting as more than one crash.
-			coll.enabled = false; // turn off future collisions with this o
+			coll.enabled = false;
 
 			CamFollow.crashed = true;
-			Player ();
+			Crash ();
 			jumpStatus = 2;
 		}
 				
@@ -96,7 +96,7 @@ public class RunSprite : MonoBehaviour {
 		Application.LoadLevel (PlayerPrefs.GetString ("level"));
 	}
 
-	void Player(){
+	void Crash(){
 		
 		// Guard so a second obstacle hit during the same crash schedules nothing twice.
 		if (crash) {
