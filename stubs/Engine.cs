@@ -115,8 +115,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime => 1f / 60f;
-
-		public static float time => (float)Engine.now;
 	}
 
 	public static class Debug
